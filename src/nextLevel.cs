@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+
+public class nextLevel : MonoBehaviour
+{
+    public void loadNextLevel()
+    {
+        // The next build index must exist.
+        SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex + 1);
+    }
+}
