@@ -287,6 +287,9 @@ public class PlayerManager : MonoBehaviour
         hitItemSFX.Play();
         _shields.ShieldsOn();
         enableSmashing = true;
+        _shields.shieldLevel++;
+        _shields.setShieldColor(_shields.shieldLevel);
+        _timer.SetMaxTime(_shields.shieldLevel);
         // Showing the bar starts the Timer countdown; resetting timeLeft gives a repeat pickup the
         // full duration again.
         _timer.timerBar.enabled = true;
@@ -311,8 +314,8 @@ public class PlayerManager : MonoBehaviour
         zForce *= -1;
 
         _rigidbody.constraints = RigidbodyConstraints.FreezePositionY;
-        _rigidbody.constraints = RigidbodyConstraints.FreezePositionX;
-        _rigidbody.constraints = RigidbodyConstraints.FreezeRotation;
+        _rigidbody.constraints |= RigidbodyConstraints.FreezePositionX;
+        _rigidbody.constraints |= RigidbodyConstraints.FreezeRotation;
 
         // EndGame restarts the scene after restartDelay.
         _gameManager.EndGame();

@@ -18,9 +18,9 @@ public class getSystemTime : MonoBehaviour
 
     private void PrintCurrentSystemTime()
     {
-        hours = DateTime.Now.Hour;
-        // Reading Now twice can pair an old hour with a new minute across an hour boundary.
-        minutes = DateTime.Now.Minute;
+        DateTime now = DateTime.Now;
+        hours = now.Hour;
+        minutes = now.Minute;
 
         _systemTime.text = hours.ToString("00") + ":" + minutes.ToString("00");
     }

@@ -13,14 +13,21 @@ public class movingObstacle : MonoBehaviour
     float yPosition;
     float zPosition;
 
+    Vector3 startPos;
+
+    private void Awake()
+    {
+        startPos = transform.position;
+    }
+
     /// <summary>
-    /// Offsets are computed from the position before this step.
+    /// Offsets are computed from the start position.
     /// </summary>
     void FixedUpdate()
     {
-        xPosition = transform.position.x + Mathf.PingPong(Time.time * xTransSpeed, xTransDistance);
-        yPosition = transform.position.y + Mathf.PingPong(Time.time * yTransSpeed, yTransDistance);
-        zPosition = transform.position.z + Mathf.PingPong(Time.time * zTransSpeed, zTransDistance);
+        xPosition = startPos.x + Mathf.PingPong(Time.time * xTransSpeed, xTransDistance);
+        yPosition = startPos.y + Mathf.PingPong(Time.time * yTransSpeed, yTransDistance);
+        zPosition = startPos.z + Mathf.PingPong(Time.time * zTransSpeed, zTransDistance);
 
 
         // An axis with zero speed or zero distance is left untouched.
