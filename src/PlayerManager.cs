@@ -263,7 +263,7 @@ public class PlayerManager : MonoBehaviour
     public void HitRamp()
     {
         // Permanent 13% rise; three ramps give about 1.44 times the starting zForce.
-        zForce *= (float)(1.13);
+        zForce *= 1.13f;
 
         hitRampSFX.Play();
         
@@ -282,7 +282,7 @@ public class PlayerManager : MonoBehaviour
     public void HitItem() 
     {
         // Permanent 5% rise per pickup.
-        zForce *= (float)(1.05);
+        zForce *= 1.05f;
 
         hitItemSFX.Play();
         _shields.ShieldsOn();
@@ -326,7 +326,7 @@ public class PlayerManager : MonoBehaviour
     {
         smashObstacleSFX.Play();
         // Each smash costs 15% of zForce; 1000 becomes 850.
-        zForce *= (float)(.85);
+        zForce *= .85f;
             
         // Backward kick of 28% of the reduced zForce; at 850 that is 238 per second of step.
         _rigidbody.AddForce(0, 0, -zForce*.28f*Time.deltaTime, ForceMode.VelocityChange);

@@ -38,7 +38,7 @@ public class Shields : MonoBehaviour
     public void ShieldsOn() {
 
         // if shield is already full size, ignore
-        if(transform.localScale.x == (float)2.5)
+        if(transform.localScale.x == 2.5f)
             return;
 
         anim.SetTrigger("activateShield");
