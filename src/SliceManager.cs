@@ -3,7 +3,7 @@ using UnityEngine;
 public class SliceManager : MonoBehaviour
 {
     public Rigidbody playerSpeed;
-    PlayerManager _playerMovement;
+    PlayerManager _playerManager;
 
     [SerializeField] GameObject[] _slicePrefabs;
 
@@ -13,9 +13,9 @@ public class SliceManager : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        _playerMovement = FindObjectOfType<PlayerManager>();
+        _playerManager = FindObjectOfType<PlayerManager>();
 
-        startVelocity = _playerMovement.zForce * Time.deltaTime;
+        startVelocity = _playerManager.zForce * Time.deltaTime;
 
         for(int i = 0; i < _slicePrefabs.Length; i++) 
         {
